@@ -27,7 +27,7 @@ namespace ServerInfo
         /// The last entry flagged as current wins; if that entry has no file version the result is
         /// null, and with no current entry it stays as new Version(), which is 0.0.
         /// </summary>
-        internal static Version getAdobeVersion(List<adobeAppDetails> lstApp)
+        internal static Version getAdobeVersion(this List<adobeAppDetails> lstApp)
         {
             Version _ver = new Version();
             if (lstApp.Count > 0)

@@ -4,7 +4,6 @@ using System.Windows.Data;
 using System.Windows.Input;
 using System.Collections.Generic;
 
-using ServerInfo.Extension_Methods;
 
 
 namespace ServerInfo.loadTabEngines
