@@ -242,7 +242,7 @@ public partial class ServerInfoMain : Window
             {
                 collapseComponent(tabUstore);
             }
-            if (string.IsNullOrEmpty(lblSQL.Content.ToString()))
+            if (string.IsNullOrEmpty(biValues.sqlInstance))
             {
 
                 collapseComponent(lblSQL);
@@ -761,6 +761,7 @@ public partial class ServerInfoMain : Window
             loadTabEngines.loadDesktopTools myDesktop = new loadTabEngines.loadDesktopTools();
             myNetwork.setNetworkComboBox(ref wndServerInfo);
             myDesktop.setDestkopToolComboBox(ref wndServerInfo);
+            DisclaimerWindow();
         }
         #endregion
         #region "tabLorladorServices"

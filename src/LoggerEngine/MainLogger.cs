@@ -46,7 +46,7 @@ namespace ServerInfo.LoggerEngine
             // used for generating the data
             // Section headers are used inside the log generation blobs!
             LoggerEngine.sectionData sctBasicInformation = new sectionData("Basic Information");
-            // No task fills this section, so it only has the lines given by the constructor.
+            // Filled by its own task with the minimum checks that fail.
             LoggerEngine.sectionData sctPrerequisiteIssues = new sectionData("Prerequisite Issues");
             LoggerEngine.sectionData sctInstalledSoftware = new sectionData("LorlaDor Installed Software");
             LoggerEngine.sectionData sctIisAdminSites = new sectionData("IIS Admin Sites");
@@ -68,6 +68,7 @@ namespace ServerInfo.LoggerEngine
 
             // setup all the logger objects
             logBasicInformation myLogBI = new LoggerEngine.logBasicInformation();
+            logPrerequisiteIssues myLogPI = new LoggerEngine.logPrerequisiteIssues();
             logInstalledSoftware myLogIS = new LoggerEngine.logInstalledSoftware();
             logXMPDB2Patches myLogPT = new LoggerEngine.logXMPDB2Patches();
             logInstalledComponentsByServer myLogCS = new LoggerEngine.logInstalledComponentsByServer();
@@ -91,6 +92,7 @@ namespace ServerInfo.LoggerEngine
             // we setup a tasks - this is all used to allow the logger to run and complete multiple log parts at the same time:
             Task[] taskArray = new Task[] {
                 Task.Factory.StartNew(() => myLogBI.generateBISection(ref sctBasicInformation)),
+                Task.Factory.StartNew(() => myLogPI.generatePISection(ref sctPrerequisiteIssues)),
                 Task.Factory.StartNew(() => myLogIS.generateISSection(ref sctInstalledSoftware)),
                 Task.Factory.StartNew(() => myLogPT.generatePTSection(ref sctXMPDB2Patches)),
                 Task.Factory.StartNew(() => myLogES.generateESSection(ref sctInstalledExcludedSoftware)),

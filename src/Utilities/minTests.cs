@@ -37,8 +37,8 @@ namespace ServerInfo.Utilities
         public static string strMinRAM { get { return _strMinRAM; } }
 
         /// <summary>
-        /// Returns true when the OS is at or below the minimum, so true means the check failed; the
-        /// minimum itself counts as failing because of the &lt;= comparison.
+        /// Returns true when the OS is below the minimum, so true means the check failed; the
+        /// minimum itself passes, as with the CPU, RAM and SQL checks.
         /// </summary>
         public static Boolean osVersion()
         {
@@ -53,7 +53,7 @@ namespace ServerInfo.Utilities
             _verOSVer = Version.Parse(_SBasic.osVersion);
 
             // Compare it with the minimum OS version.
-            if (_verOSVer.CompareTo(verMinVersion) <= 0)
+            if (_verOSVer.CompareTo(verMinVersion) < 0)
             {
                 bResult = true;
             }
