@@ -29,7 +29,7 @@ namespace ServerInfo.LoggerEngine
             String deviceTypeHeader = "Device Type";
             String volumeHeader = "Volume Label";
             String formatHeader = "Volume Type";
-            String totalSizeHeader = "Total Size GB)";
+            String totalSizeHeader = "Total Size (GB)";
             String freeSpaceHeader = "Free Space (GB)";
             String freePercentHeader = "Percentage Free (%)";
 

@@ -135,7 +135,7 @@ namespace ServerInfo.loadTabEngines
       mySource.Source = lstVersion;
 
       //redraw the data grid
-      mySIM.dGridIPSubnet.Refresh();
+      mySIM.dGridDesktop.Refresh();
     }
   }
 
@@ -520,7 +520,7 @@ namespace ServerInfo.loadTabEngines
       mySource.Source = localSBI.lstIisAdminSites;
 
       //redraw the data grid
-      mySIM.dGridVersion.Refresh();
+      mySIM.dGridIisFolder.Refresh();
     }
   }
 
