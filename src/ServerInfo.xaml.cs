@@ -370,9 +370,6 @@ public partial class ServerInfoMain : Window
                             byte[] assemblyData = new byte[stream.Length];
                             stream.Read(assemblyData, 0, assemblyData.Length);
 
-                            var loaded = Assembly.Load(assemblyData);
-                            
-                            var assemblyNamespace = loaded.GetTypes().Where(t => t.Name == assemblyName).Select(t => t.Namespace).FirstOrDefault();
                             myAssembly = Assembly.Load(assemblyData);
                         }
                     }
@@ -395,8 +392,6 @@ public partial class ServerInfoMain : Window
             myTabCont.setBasicInformationFolders(ref wndServerInfo);
 
             tabBasicInfo.Refresh();
-
-            myTabCont = null;
         }
         /// <summary>
         /// TabBasicInformation // Basic Server Information
@@ -635,9 +630,9 @@ public partial class ServerInfoMain : Window
             myObjects.lstPhotoshop = getAdobeStuffs.versionHistory("Photoshop.Application");
             myObjects.lstIllustrator = getAdobeStuffs.versionHistory("Illustrator.Application");
             myObjects.lorladorAIS = getAdobeStuffs.getCurrentAIS();
-            myObjects.verAIS = (myObjects.lstAIS).getAdobeVersion();
-            myObjects.verIllustrator = (myObjects.lstIllustrator).getAdobeVersion();
-            myObjects.verPhotoshop = (myObjects.lstPhotoshop).getAdobeVersion();
+            myObjects.verAIS = myObjects.lstAIS.getAdobeVersion();
+            myObjects.verIllustrator = myObjects.lstIllustrator.getAdobeVersion();
+            myObjects.verPhotoshop = myObjects.lstPhotoshop.getAdobeVersion();
         }
         private void tabAdobe_GotFocus(object sender, RoutedEventArgs e)
         {
@@ -811,7 +806,7 @@ public partial class ServerInfoMain : Window
                 myProcess.StartInfo.RedirectStandardOutput = false;
 
                 myProcess.StartInfo.FileName = @"C:\windows\system32\windowspowershell\v1.0\powershell.exe";
-                string config = (" -NoExit -executionpolicy bypass ");
+                string config = " -NoExit -executionpolicy bypass ";
 
                 // The path sits inside a single-quoted PowerShell string, where a quote is written
                 // as two quotes. So every ' in the path is doubled before the path is placed after

@@ -220,7 +220,7 @@ namespace ServerInfo.LoggerEngine
 
             // The lambda updates the captured longRow. An empty list returns 0.
             sectionList.ForEach((string row) => {
-                int currentLength = row.ToString().Length;
+                int currentLength = row.Length;
                 if (currentLength > longRow)
                 {
                     longRow = currentLength;
@@ -278,8 +278,6 @@ namespace ServerInfo.LoggerEngine
         {
             string sb = "";
 
-            string xsb;
-
             int rows = getRowCount(allSections);
             int cols = allSections.Count; //not the best variable name
 
@@ -289,8 +287,7 @@ namespace ServerInfo.LoggerEngine
                 {
                     if (x < allSections[y].subList.Count)
                     {
-                        xsb = allSections[y].subList[x].ToString();
-                        sb += xsb.PadRight(allSections[y].width);
+                        sb += allSections[y].subList[x].PadRight(allSections[y].width);
                         if (y != (cols - 1))
                         {
                             // No gap is added after the last column, so rows have no trailing pad.

@@ -87,7 +87,7 @@ namespace ServerInfo.LoggerEngine
             totalLine = offset + version + 4;
             // Three equal columns and two 3-wide spacers. For example, offset 20 gives 3 * 20 + 2
             // * 3 = 66.
-            totalTableLines = (3 * offset) + ((cols - 1) * 3);
+            totalTableLines = (cols * offset) + ((cols - 1) * 3);
             mySD.length = totalTableLines;
 
             // The row count is the longest of the three lists; shorter lists are filled with blank

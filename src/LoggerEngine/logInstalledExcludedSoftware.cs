@@ -14,8 +14,6 @@ namespace ServerInfo.LoggerEngine
         {
             formatControl _fC = new formatControl();
 
-            List<String> _lstNames = new List<String>();
-
             // Local variable, used to make the code easier to read.
             int _iNameLength = 0;
             int _iVersionLength = 0;

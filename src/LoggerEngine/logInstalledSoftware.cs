@@ -23,9 +23,6 @@ namespace ServerInfo.LoggerEngine
         {
             LoggerEngine.formatControl myFC = new LoggerEngine.formatControl();
 
-            List<String> myList = new List<string>();
-            
-
             int nameLength = 0;
             int verLength = 0;
 

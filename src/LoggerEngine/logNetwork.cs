@@ -14,7 +14,6 @@ namespace ServerInfo.LoggerEngine
     {
         public void generateNSection(ref sectionData mySD)
         {
-            formatControl myF = new formatControl();
             int[] upperColWidths = new int[2];
             singletonNetwork sValues = singletonNetwork.nValues;
             List<subSection> nSection = new List<subSection>();

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using ServerInfo.loadTabEngines;
 using ServerInfo.Utilities;
 
 namespace ServerInfo.LoggerEngine
@@ -13,7 +12,6 @@ namespace ServerInfo.LoggerEngine
     {
         public void generatePISection(ref sectionData mySD)
         {
-            singletonBasicInformation pValues = singletonBasicInformation.biValues;
             formatControl myF = new formatControl();
 
             // A null minimum version prints as an empty string through ?. and concatenation.

@@ -103,12 +103,10 @@ namespace ServerInfo.Utilities
         public static Boolean sqlVersion()
         {
             Boolean bResult = false;
-            singletonBasicInformation _SBasic = singletonBasicInformation.biValues;
 
             // Get the current SQL Version
             SQL _XMPDB = new SQL("XMPDB2");
-            sqlVersion _XMPDBVer = new sqlVersion();
-            _XMPDBVer = _XMPDB.version();
+            sqlVersion _XMPDBVer = _XMPDB.version();
 
             // Check that something was returned.
             if (!String.IsNullOrEmpty(_XMPDBVer.Version))

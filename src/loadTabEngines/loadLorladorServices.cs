@@ -14,7 +14,7 @@ namespace ServerInfo.loadTabEngines
             singletonLorladorServices mySILorladorServices = singletonLorladorServices.xsValues;
 
 
-            CollectionViewSource LorladorServicesViewSource = ((CollectionViewSource)(mySIM.FindResource("LorlaDorServicesViewSource")));
+            CollectionViewSource LorladorServicesViewSource = (CollectionViewSource)mySIM.FindResource("LorlaDorServicesViewSource");
             LorladorServicesViewSource.Source = mySILorladorServices.lstLorladorServices;
             mySIM.dGridLorlaDorServices.Refresh();
         }

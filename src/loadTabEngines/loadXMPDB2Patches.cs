@@ -16,7 +16,7 @@ namespace ServerInfo.loadTabEngines
 
             // The cast throws if the resource is not a CollectionViewSource. FindResource throws
             // if the key is missing.
-            CollectionViewSource XMPDB2PatchesViewSource = ((CollectionViewSource)(mySIM.FindResource("XMPDB2PatchesViewSource")));
+            CollectionViewSource XMPDB2PatchesViewSource = (CollectionViewSource)mySIM.FindResource("XMPDB2PatchesViewSource");
             XMPDB2PatchesViewSource.Source = mySIXMPDB2Patches.lstXMPDB2Patches;
             mySIM.dGridXMPDB2Patches.Refresh();
         }

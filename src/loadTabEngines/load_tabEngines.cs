@@ -125,9 +125,6 @@ namespace ServerInfo.loadTabEngines
     /// </summary>
     public void setVersionHistory(ref ServerInfoMain mySIM, List<Version> lstVersion)
     {
-      //singleton class
-      singletonDesktopTools localSDT = singletonDesktopTools.dtValues;
-
       //binding resource to pull from datagrid table definition
       CollectionViewSource mySource = (CollectionViewSource)mySIM.FindResource("DesktopViewSource");
 
@@ -1175,9 +1172,6 @@ namespace ServerInfo.loadTabEngines
     /// <param name="mySIM"></param>
     public void setNetworkDNS(ref ServerInfoMain mySIM, List<string> lstDNS)
     {
-      //singleton class
-      singletonNetwork localNWK = singletonNetwork.nValues;
-    
       //binding resource to pull from datagrid table definition
       CollectionViewSource mySource = (CollectionViewSource)mySIM.FindResource("NetworkDNSViewSource");
 
@@ -1196,9 +1190,6 @@ namespace ServerInfo.loadTabEngines
     /// <param name="mySIM"></param>
     public void setNetworkIPSubnet(ref ServerInfoMain mySIM, List<libServerInfo.Collectors.ipSubnetPair> lstIPSubnet)
     {
-      //singleton class
-      singletonNetwork localNWK = singletonNetwork.nValues;
-      
       //binding resource to pull from datagrid table definition
       CollectionViewSource mySource = (CollectionViewSource)mySIM.FindResource("NetworkIPSubnetViewSource");
 
@@ -1217,9 +1208,6 @@ namespace ServerInfo.loadTabEngines
     /// <param name="mySIM"></param>
     public void setNetworkGateway(ref ServerInfoMain mySIM, List<string> lstGateway)
     {
-      //singleton class
-      singletonNetwork localNWK = singletonNetwork.nValues;
-      
       //binding resource to pull from datagrid table definition
       CollectionViewSource mySource = (CollectionViewSource)mySIM.FindResource("NetworkGatewayViewSource");
 
