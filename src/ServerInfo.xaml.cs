@@ -92,11 +92,11 @@ public partial class ServerInfoMain : Window
                 {
                     launchTasks();
                 }
-                catch(Exception ex1)
+                catch(Exception ex)
                 {
                     // Task.WaitAll wraps task failures in an AggregateException. GetBaseException
                     // reaches the innermost exception, so the message shows the real cause.
-                    MessageBox.Show("Crashed while fetching data with following exception\n(Please report to LorlaDor support):\r\n\r\n" + ex1.GetBaseException().ToString());
+                    MessageBox.Show("Crashed while fetching data with following exception\n(Please report to LorlaDor support):\r\n\r\n" + ex.GetBaseException().ToString());
                 }
 
                 // The first tab is shown without a GotFocus event, so its labels and grids are
@@ -335,7 +335,7 @@ public partial class ServerInfoMain : Window
             System.Diagnostics.Process.Start("https://downloads.example/ServerInfo/");
         }
         #endregion
-        #region "embedMomMy"
+        #region "embeddedDll"
         private Assembly findDllResource()
         {
             Assembly myAssembly = null;
@@ -399,30 +399,30 @@ public partial class ServerInfoMain : Window
         private void loadSingletonBasicInformation()
         {
             singletonBasicInformation myObjects = singletonBasicInformation.biValues;
-            OS GetRAM = new OS();
+            OS getOS = new OS();
             LorlaDor getLorladorSW = new LorlaDor();
             IIS getIIS = new IIS();
             SQL getSQLVersion = new SQL("XMPDB2");
-            SQL getSQLVersion2 = new SQL("uStore");
+            SQL getuStoreSQLVersion = new SQL("uStore");
             sqlVersion thisVer;
             // The XMPDB2 database is preferred. When its version text is empty, the uStore
             // database version is used instead.
             if (String.IsNullOrEmpty(getSQLVersion.version().ToString()))
             {
-                thisVer = getSQLVersion2.version();
+                thisVer = getuStoreSQLVersion.version();
             }
             else
             {
                 thisVer = getSQLVersion.version();
             }
 
-            myObjects.serverName = GetRAM.serverName().Trim();
-            myObjects.domainName = GetRAM.domainName().Trim();
-            myObjects.osName = GetRAM.osName().Trim();
-            myObjects.osVersion = GetRAM.osVersion().Trim();
-            myObjects.osServicePack = GetRAM.osServicePack().Trim();
-            myObjects.cpuCores = GetRAM.cpuCore().Trim();
-            myObjects.totalRam = GetRAM.totalRam().Trim();
+            myObjects.serverName = getOS.serverName().Trim();
+            myObjects.domainName = getOS.domainName().Trim();
+            myObjects.osName = getOS.osName().Trim();
+            myObjects.osVersion = getOS.osVersion().Trim();
+            myObjects.osServicePack = getOS.osServicePack().Trim();
+            myObjects.cpuCores = getOS.cpuCore().Trim();
+            myObjects.totalRam = getOS.totalRam().Trim();
 
             myObjects.lstLorlaDorSoftwareList = getLorladorSW.installedLorlaDorSoftware("");
             myObjects.ExcludedLorlaDorSoftwareList = getLorladorSW.installedLorlaDorSoftware("excluded");
@@ -433,7 +433,7 @@ public partial class ServerInfoMain : Window
             // In that case the uStore instance name is shown.
             if (getSQLVersion.instance.Trim() == "No database")
             {
-                myObjects.sqlInstance = getSQLVersion2.instance.Trim();
+                myObjects.sqlInstance = getuStoreSQLVersion.instance.Trim();
             }
             else
             {
@@ -537,10 +537,10 @@ public partial class ServerInfoMain : Window
         private void loadSingletonInstalledComponents()
         {
             singletonInstalledComponents myObjects = singletonInstalledComponents.icValues;
-            singletonInstalledComponentsByServer myObjects2 = singletonInstalledComponentsByServer.icValues;
+            singletonInstalledComponentsByServer myObjectsByServer = singletonInstalledComponentsByServer.icValues;
             SQL getComponents = new SQL("XMPDB2");
             myObjects.lstComponents = getComponents.parseComponents();
-            myObjects2.lstComponents = getComponents.parseComponentsByServer();
+            myObjectsByServer.lstComponents = getComponents.parseComponentsByServer();
         }
         private void tabInstalledComponents_GotFocus(object sender, RoutedEventArgs e)
         {
@@ -755,7 +755,7 @@ public partial class ServerInfoMain : Window
             loadTabEngines.loadNetwork myNetwork = new loadTabEngines.loadNetwork();
             loadTabEngines.loadDesktopTools myDesktop = new loadTabEngines.loadDesktopTools();
             myNetwork.setNetworkComboBox(ref wndServerInfo);
-            myDesktop.setDestkopToolComboBox(ref wndServerInfo);
+            myDesktop.setDesktopToolComboBox(ref wndServerInfo);
             DisclaimerWindow();
         }
         #endregion
@@ -773,7 +773,7 @@ public partial class ServerInfoMain : Window
             myTabCont.setLorladorServicesDataGrid(ref wndServerInfo);
         }
         #endregion
-        #region "command2"
+        #region "loadResults"
         /// <summary>
         /// Reloading runs every loader again on the UI thread. Focusing the selected tab then fires
         /// its GotFocus handler, which rebinds the tab to the refreshed data.
@@ -784,7 +784,7 @@ public partial class ServerInfoMain : Window
             ((TabItem)tabFrame.SelectedItem).Focus();
         }
         #endregion
-        #region "MMRAM"
+        #region "serverInterface"
         private void btnServerStatus_Click(object sender, RoutedEventArgs e)
         {
             // The script is written as a relative path, so it lands in the current directory. The
@@ -814,9 +814,9 @@ public partial class ServerInfoMain : Window
                 myProcess.StartInfo.Arguments = config + "\"&'" + path.Replace("'", "''") + "' ' -Components wz " + " '\"";
                 myProcess.Start();
             }
-            catch (Exception ex9)
+            catch (Exception ex)
             {
-                MessageBox.Show("Could not run following file:" + filename + "\r\n\r\n" + ex9.GetBaseException().ToString());
+                MessageBox.Show("Could not run following file:" + filename + "\r\n\r\n" + ex.GetBaseException().ToString());
             }
         }
         #endregion

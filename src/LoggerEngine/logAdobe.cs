@@ -46,17 +46,17 @@ namespace ServerInfo.LoggerEngine
                 }
             }
 
-            foreach (adobeAppDetails imagePro in sValues.lstPhotoshop)
+            foreach (adobeAppDetails photoshop in sValues.lstPhotoshop)
             {
-                tmpLeng = imagePro.Name.Length;
+                tmpLeng = photoshop.Name.Length;
                 if (tmpLeng > offset)
                 {
                     offset = tmpLeng;
                 }
 
-                if (imagePro.FileVer != null)
+                if (photoshop.FileVer != null)
                 {
-                    tmpLeng = imagePro.FileVer.ToString().Length;
+                    tmpLeng = photoshop.FileVer.ToString().Length;
                     if (tmpLeng > version)
                     {
                         version = tmpLeng;

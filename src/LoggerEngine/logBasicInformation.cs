@@ -31,7 +31,7 @@ namespace ServerInfo.LoggerEngine
             string cpu =        "   CPU:  " + mySBI.cpuCores + " Cores";
             string ram =        "Memory:  " + mySBI.totalRam + " GB";
             string mssql =      "SQL Instance:  " + mySBI.sqlInstance;
-            string mysql =      " SQL Version:  " + mySBI.sqlVersion;
+            string sqlversion = " SQL Version:  " + mySBI.sqlVersion;
 
             List<string> sectionList = new List<string>();
 
@@ -49,26 +49,26 @@ namespace ServerInfo.LoggerEngine
             sectionList.Add(ram);
             sectionList.Add("");
             sectionList.Add(mssql);
-            sectionList.Add(mysql);
+            sectionList.Add(sqlversion);
 
             // this is for generating the input
 
             mySD.length = 0;
 
             // The frame width is the longest row.
-            foreach (string SLfunc in sectionList)
+            foreach (string sectionLine in sectionList)
             {
-                if (SLfunc.Length > mySD.length)
+                if (sectionLine.Length > mySD.length)
                 {
-                    mySD.length = SLfunc.Length;
+                    mySD.length = sectionLine.Length;
                 }
             }
 
             myFC.openSection(ref mySD);
 
-            foreach (string SLfunc in sectionList)
+            foreach (string sectionLine in sectionList)
             {
-                mySD.lines.Add(myFC.sectionLineStart() + SLfunc.PadRight(mySD.length, ' ') + myFC.sectionLineEnd());
+                mySD.lines.Add(myFC.sectionLineStart() + sectionLine.PadRight(mySD.length, ' ') + myFC.sectionLineEnd());
             }
 
             myFC.closeSection(ref mySD);

@@ -29,10 +29,10 @@ namespace ServerInfo.LoggerEngine
             int tempLen;
             int totalLength;
             // use a local singleton so we're just pulling from memory!
-            loadTabEngines.singletonDatabases mySD2 = loadTabEngines.singletonDatabases.dbValues;
+            loadTabEngines.singletonDatabases mySDB = loadTabEngines.singletonDatabases.dbValues;
 
             // developer notes: find our largest entries
-            foreach (libServerInfo.Collectors.dbLocation thisDB in mySD2.lstDatabases)
+            foreach (libServerInfo.Collectors.dbLocation thisDB in mySDB.lstDatabases)
             {
                 tempLen = thisDB.Name.Length;
                 if (tempLen > nameLength)
@@ -90,7 +90,7 @@ namespace ServerInfo.LoggerEngine
             mySD.lines.Add(myFC.sectionLineStart() + myFC.tableHeaderDivider(mySD.length) + myFC.sectionLineEnd());
 
             // generate out table
-            foreach (libServerInfo.Collectors.dbLocation thisDB in mySD2.lstDatabases)
+            foreach (libServerInfo.Collectors.dbLocation thisDB in mySDB.lstDatabases)
             {
                 // write the rows
                 mySD.lines.Add(myFC.sectionLineStart() + thisDB.Name.PadRight(nameLength, ' ') + myFC.tableCellSpacer() + thisDB.Size.ToString("0.00").PadRight(duLength, ' ') + myFC.tableCellSpacer() + thisDB.File.PadRight(fileLength, ' ') + myFC.sectionLineEnd());

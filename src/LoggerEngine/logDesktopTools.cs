@@ -166,11 +166,11 @@ namespace ServerInfo.LoggerEngine
                 tmpVersions.Add(_tmpVer.ToString());
             }
             int tmpWidth = fC.getLongRow(tmpVersions);
-            String closeTable = "Version History";
-            tmpWidth = fC.testHeaderLength(closeTable.Length, tmpWidth);
-            String tmpCloseTable = closeTable.PadRight(tmpWidth, ' ');
+            String colHeader = "Version History";
+            tmpWidth = fC.testHeaderLength(colHeader.Length, tmpWidth);
+            String headerName = colHeader.PadRight(tmpWidth, ' ');
             
-            outTable.Add(fC.sectionLineStart() + tmpCloseTable + fC.sectionLineEnd());
+            outTable.Add(fC.sectionLineStart() + headerName + fC.sectionLineEnd());
             outTable.Add(fC.sectionLineStart() + fC.tableHeaderDivider(tmpWidth) + fC.sectionLineEnd());
             foreach (String _tmpString in tmpVersions)
             {

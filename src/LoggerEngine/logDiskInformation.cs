@@ -18,7 +18,7 @@ namespace ServerInfo.LoggerEngine
             LoggerEngine.formatControl myFC = new LoggerEngine.formatControl();
 
             int driveLength = 0;
-            int deviceTypeLenght = 0;
+            int deviceTypeLength = 0;
             int volumeLength = 0;
             int formatLength = 0;
             int totalSizeLength = 0;
@@ -38,10 +38,10 @@ namespace ServerInfo.LoggerEngine
             int tempLen;
             int totalLength;
             // use a local singleton so we're just pulling from memory!
-            loadTabEngines.singletonDriveStats mySD2 = loadTabEngines.singletonDriveStats.dsValues;
+            loadTabEngines.singletonDriveStats mySDS = loadTabEngines.singletonDriveStats.dsValues;
 
             // developer notes: find our largest entries
-            foreach (libServerInfo.Collectors.driveStats diskChk in mySD2.lstDiskStats)
+            foreach (libServerInfo.Collectors.driveStats diskChk in mySDS.lstDiskStats)
             {
 
                 tempLen = diskChk.drive.Length;
@@ -53,9 +53,9 @@ namespace ServerInfo.LoggerEngine
                 // The device type is measured through ToString, which is the same text the row
                 // prints later.
                 tempLen = diskChk.deviceType.ToString().Length;
-                if (tempLen > deviceTypeLenght)
+                if (tempLen > deviceTypeLength)
                 {
-                    deviceTypeLenght = tempLen;
+                    deviceTypeLength = tempLen;
                 }
 
                 tempLen = diskChk.volume.Length;
@@ -96,7 +96,7 @@ namespace ServerInfo.LoggerEngine
             if (driveHeader.Length >= driveLength) { driveLength = driveHeader.Length; }
             // Each column is widened to at least its header. "Percentage Free (%)" is nineteen
             // characters, so that column is always at least nineteen wide.
-            if (deviceTypeHeader.Length >= deviceTypeLenght) { deviceTypeLenght = deviceTypeHeader.Length; }
+            if (deviceTypeHeader.Length >= deviceTypeLength) { deviceTypeLength = deviceTypeHeader.Length; }
             if (volumeHeader.Length >= volumeLength) { volumeLength = volumeHeader.Length; }
             if (formatHeader.Length >= formatLength) { formatLength = formatHeader.Length; }
             if (totalSizeHeader.Length >= totalSizeLength) { totalSizeLength = totalSizeHeader.Length; }
@@ -107,14 +107,14 @@ namespace ServerInfo.LoggerEngine
             // sit under the wrong headings.
             String titleLine = driveHeader.PadRight(driveLength, ' ') + myFC.tableCellSpacer() + volumeHeader.PadRight(volumeLength, ' ') + myFC.tableCellSpacer() + 
                 formatHeader.PadRight(formatLength, ' ') + myFC.tableCellSpacer() + 
-                deviceTypeHeader.PadRight(deviceTypeLenght, ' ') + myFC.tableCellSpacer() + 
+                deviceTypeHeader.PadRight(deviceTypeLength, ' ') + myFC.tableCellSpacer() + 
                 totalSizeHeader.PadRight(totalSizeLength, ' ') + myFC.tableCellSpacer() + 
                 freeSpaceHeader.PadRight(freeSpaceLength, ' ') + myFC.tableCellSpacer() + 
                 freePercentHeader.PadRight(freePercentLength, ' ');
 
             // Seven cells have six " | " gaps, which adds 18 characters to the sum of the column
             // widths.
-            totalLength = (driveLength + deviceTypeLenght + volumeLength + formatLength + totalSizeLength + freeSpaceLength + freePercentLength) + ((cellCount - 1) * 3);
+            totalLength = (driveLength + deviceTypeLength + volumeLength + formatLength + totalSizeLength + freeSpaceLength + freePercentLength) + ((cellCount - 1) * 3);
 
             // ensure that out squre is bigger than the rows
             if (titleLine.Length < totalLength)
@@ -136,10 +136,10 @@ namespace ServerInfo.LoggerEngine
             mySD.lines.Add(myFC.sectionLineStart() + myFC.tableHeaderDivider(mySD.length) + myFC.sectionLineEnd());
 
             // generate out table
-            foreach (libServerInfo.Collectors.driveStats diskChk in mySD2.lstDiskStats)
+            foreach (libServerInfo.Collectors.driveStats diskChk in mySDS.lstDiskStats)
             {
                 // write the rows
-                mySD.lines.Add(myFC.sectionLineStart() + diskChk.drive.PadRight(driveLength, ' ') + myFC.tableCellSpacer() + diskChk.volume.PadRight(volumeLength, ' ') + myFC.tableCellSpacer() + diskChk.format.PadRight(formatLength, ' ') + myFC.tableCellSpacer() + diskChk.deviceType.ToString().PadRight(deviceTypeLenght, ' ') + myFC.tableCellSpacer() + diskChk.totalSize.ToString("0.00").PadRight(totalSizeLength, ' ') + myFC.tableCellSpacer() +  diskChk.freeSpace.ToString("0.00").PadRight(freeSpaceLength, ' ') + myFC.tableCellSpacer() +  diskChk.freePercent.ToString("0.00").PadRight(freePercentLength, ' ') + myFC.sectionLineEnd());
+                mySD.lines.Add(myFC.sectionLineStart() + diskChk.drive.PadRight(driveLength, ' ') + myFC.tableCellSpacer() + diskChk.volume.PadRight(volumeLength, ' ') + myFC.tableCellSpacer() + diskChk.format.PadRight(formatLength, ' ') + myFC.tableCellSpacer() + diskChk.deviceType.ToString().PadRight(deviceTypeLength, ' ') + myFC.tableCellSpacer() + diskChk.totalSize.ToString("0.00").PadRight(totalSizeLength, ' ') + myFC.tableCellSpacer() +  diskChk.freeSpace.ToString("0.00").PadRight(freeSpaceLength, ' ') + myFC.tableCellSpacer() +  diskChk.freePercent.ToString("0.00").PadRight(freePercentLength, ' ') + myFC.sectionLineEnd());
             }
 
             // generate the section footer

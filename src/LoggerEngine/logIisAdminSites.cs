@@ -31,10 +31,10 @@ namespace ServerInfo.LoggerEngine
             int tempLen;
             int totalLength;
             // use a local singleton so we're just pulling from memory!
-            loadTabEngines.singletonBasicInformation mySD2 = loadTabEngines.singletonBasicInformation.biValues;
+            loadTabEngines.singletonBasicInformation mySBI = loadTabEngines.singletonBasicInformation.biValues;
 
             // developer notes: find our largest entries
-            foreach (libServerInfo.Collectors.iisLocalSites siteChk in mySD2.lstIisAdminSites)
+            foreach (libServerInfo.Collectors.iisLocalSites siteChk in mySBI.lstIisAdminSites)
             {
                 // Name, appPool, Identity and Path are read without a null check, so a site with
                 // any of these null would throw here.
@@ -97,7 +97,7 @@ namespace ServerInfo.LoggerEngine
             mySD.lines.Add(myFC.sectionLineStart() + myFC.tableHeaderDivider(mySD.length) + myFC.sectionLineEnd());
 
             // generate out table
-            foreach (libServerInfo.Collectors.iisLocalSites siteChk in mySD2.lstIisAdminSites)
+            foreach (libServerInfo.Collectors.iisLocalSites siteChk in mySBI.lstIisAdminSites)
             {
                 // write the rows
                 mySD.lines.Add(myFC.sectionLineStart() + siteChk.Name.PadRight(nameLength, ' ') + myFC.tableCellSpacer() + siteChk.appPool.PadRight(appLength, ' ') + myFC.tableCellSpacer() + siteChk.Identity.PadRight(idLength, ' ') + myFC.tableCellSpacer() + siteChk.Path.PadRight(pathLength, ' ') + myFC.sectionLineEnd());

@@ -21,7 +21,7 @@ namespace ServerInfo.LoggerEngine
             int offsetActive = 0;
             int offsetIDate = 0;
             int offsetEDate = 0;
-            String header_AppName = "License Key";
+            String header_AppKey = "License Key";
             String header_AppDate = "Ownership Date";
             String header_AppoName = "Owner Name";
             String header_AppComp = "Component";
@@ -84,9 +84,9 @@ namespace ServerInfo.LoggerEngine
             }
 
             // Now itrate through the headers to see if they are longer than the items
-            if (header_AppName.Length >= offsetKey)
+            if (header_AppKey.Length >= offsetKey)
             {
-                offsetKey = header_AppName.Length;
+                offsetKey = header_AppKey.Length;
             }
             if (header_AppDate.Length >= offsetDate)
             {
@@ -121,7 +121,7 @@ namespace ServerInfo.LoggerEngine
                 offsetEDate = header_AppEDate.Length;
             }
 
-            String headerLine = header_AppName.PadRight(offsetKey, ' ') +
+            String headerLine = header_AppKey.PadRight(offsetKey, ' ') +
                                 myF.tableCellSpacer() +
                                 header_AppDate.PadRight(offsetDate, ' ') +
                                 myF.tableCellSpacer() +

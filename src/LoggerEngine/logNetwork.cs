@@ -162,20 +162,20 @@ namespace ServerInfo.LoggerEngine
 
             foreach (subSection tmpSub in nSection)
             {
-                int princLen = tmpSub.sctDetails[2].width +
+                int lowerLeng = tmpSub.sctDetails[2].width +
                                 tmpSub.sctDetails[3].width +
                                 tmpSub.sctDetails[4].width + 4;
-                int testLen = upperLeng > princLen ? upperLeng : princLen;
+                int testLen = upperLeng > lowerLeng ? upperLeng : lowerLeng;
 
                 if (length < testLen)
                 {
-                    if (upperLeng > princLen)
+                    if (upperLeng > lowerLeng)
                     {
                         length = upperLeng;
                     }
                     else
                     {
-                        length = princLen;
+                        length = lowerLeng;
                     }
                 }
             }

@@ -14,13 +14,13 @@ namespace ServerInfo.LoggerEngine
             int offsetKey = 0;
             int offsetValue = 0;
             String header_AppName = "Component Name";
-            String header_AppVersion = "Value";
+            String header_AppValue = "Value";
             int cols = 2;
             int totalTableLines;
-            singletonPathLocaters uValues = singletonPathLocaters.plValues;
+            singletonPathLocaters pValues = singletonPathLocaters.plValues;
 
             // Get Max Lengths
-            foreach (libServerInfo.Collectors.pathLocation tmpItem in uValues.lstPathLocaters)
+            foreach (libServerInfo.Collectors.pathLocation tmpItem in pValues.lstPathLocaters)
             {
                 if (tmpItem.Name.Length > offsetKey)
                 {
@@ -38,14 +38,14 @@ namespace ServerInfo.LoggerEngine
             {
                 offsetKey = header_AppName.Length;
             }
-            if (header_AppVersion.Length >= offsetValue)
+            if (header_AppValue.Length >= offsetValue)
             {
-                offsetValue = header_AppVersion.Length;
+                offsetValue = header_AppValue.Length;
             }
 
             String line = header_AppName.PadRight(offsetKey, ' ') +
                           myF.tableCellSpacer() +
-                          header_AppVersion.PadRight(offsetValue, ' ');
+                          header_AppValue.PadRight(offsetValue, ' ');
             // Two columns and one 3-wide spacer. For example, names up to 14 and paths up to 40
             // give 14 + 40 + 3 = 57.
             totalTableLines = offsetKey + offsetValue + ((cols - 1) * 3);
@@ -67,7 +67,7 @@ namespace ServerInfo.LoggerEngine
             mySD.lines.Add(myF.sectionLineStart() + line.PadRight(mySD.length, ' ') + myF.sectionLineEnd());
             mySD.lines.Add(myF.sectionLineStart() + myF.tableHeaderDivider(mySD.length) + myF.sectionLineEnd());
 
-            foreach (libServerInfo.Collectors.pathLocation tmpItem in uValues.lstPathLocaters)
+            foreach (libServerInfo.Collectors.pathLocation tmpItem in pValues.lstPathLocaters)
             {
                 mySD.lines.Add(myF.sectionLineStart() + tmpItem.Name.PadRight(offsetKey, ' ') + myF.tableCellSpacer() + tmpItem.Value.PadRight(offsetValue, ' ') + myF.sectionLineEnd());
             }

@@ -15,7 +15,7 @@ namespace ServerInfo.LoggerEngine
             int offsetKey = 0;
             int offsetValue = 0;
             String header_AppName = "Component Name";
-            String header_AppVersion = "Value";
+            String header_AppValue = "Value";
             int cols = 2;
             int totalTableLines;
             singletonRURLWizard rValues = singletonRURLWizard.rwValues;
@@ -39,14 +39,14 @@ namespace ServerInfo.LoggerEngine
             {
                 offsetKey = header_AppName.Length;
             }
-            if (header_AppVersion.Length >= offsetValue)
+            if (header_AppValue.Length >= offsetValue)
             {
-                offsetValue = header_AppVersion.Length;
+                offsetValue = header_AppValue.Length;
             }
 
             String line = header_AppName.PadRight(offsetKey, ' ') +
                           myF.tableCellSpacer() +
-                          header_AppVersion.PadRight(offsetValue, ' ');
+                          header_AppValue.PadRight(offsetValue, ' ');
             // Two columns and one 3-wide spacer. For example, widths 14 and 5 give 14 + 5 + 3 =
             // 22.
             totalTableLines = offsetKey + offsetValue + ((cols - 1) * 3);

@@ -90,7 +90,7 @@ namespace ServerInfo.loadTabEngines
     /// assigned first, because Count on a null list throws. Items.Add appends, so running this
     /// twice lists every name twice.
     /// </summary>
-    public void setDestkopToolComboBox(ref ServerInfoMain mySIM)
+    public void setDesktopToolComboBox(ref ServerInfoMain mySIM)
     {
       //singleton class
       singletonDesktopTools localSDT = singletonDesktopTools.dtValues;
